@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Kinds of event that can be triggered.
+/// </summary>
+public enum EventType
+{
+    isKinetic,
+    setActive,
+    boolean
+}

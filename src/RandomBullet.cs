@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds only empty Unity callbacks; attaching it has no behaviour.
+/// </summary>
+public class RandomBullet : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    void FixedUpdate()
+    {
+        
+    }
+}
