@@ -20,7 +20,7 @@ public class KeySetter : MonoBehaviour
     Image image;
     bool hasClicked;
     Color defaultColor;
-    Button button;
+    UnityEngine.UI.Button button;
 
     // Start is called before the first frame update
     void Start()
@@ -29,7 +29,7 @@ public class KeySetter : MonoBehaviour
         // The setter starts disabled and only listens for a key once something enables it again.
         GetComponent<KeySetter>().enabled = false;
         image = GetComponent<Image>();
-        button = GetComponent<Button>();
+        button = GetComponent<UnityEngine.UI.Button>();
     }
 
     // Update is called once per frame
