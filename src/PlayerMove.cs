@@ -18,8 +18,8 @@ public class PlayerMove : MonoBehaviour
 
     void Update()
     {
-        // The ray points along the facing direction, which the rotation below keeps in line with
-        // the key held, so one ray serves both keys.
+        // The ray points along the facing direction; a turn below casts it again, so it always
+        // looks the way the player moves.
         Ray ray = new Ray(transform.position, transform.right);
         RaycastHit hit;
         if (Input.GetKey(KeyCode.A))
@@ -28,6 +28,7 @@ public class PlayerMove : MonoBehaviour
             {
                 transform.Rotate(0, -180, 0);
                 playerDirection = 1;
+                ray = new Ray(transform.position, transform.right);
             }
             // Probe distance is one frame of travel plus half a unit; on a hit the player is
             // placed half a unit short of the wall instead of moving into it.
@@ -50,6 +51,7 @@ public class PlayerMove : MonoBehaviour
             {
                 transform.Rotate(0, 180, 0);
                 playerDirection = 0;
+                ray = new Ray(transform.position, transform.right);
             }
             if (Physics.Raycast(ray, out hit, moveSpeed * Time.deltaTime + 0.5f))
             {

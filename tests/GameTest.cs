@@ -73,6 +73,16 @@ public abstract class GameTest
         return player;
     }
 
+    /// <summary>The SoundManager object with Music and five tracks (0 stage, 1 boss, 2 title, 3 game over, 4 clear).</summary>
+    protected static Music SoundManager(params AudioClip[] tracks)
+    {
+        var sound = Make("SoundManager", "SoundManager");
+        var music = Add<Music>(sound, ("musicAudio", sound.AddComponent<AudioSource>()),
+            ("audioClips", tracks.Length > 0 ? tracks : new[] { Clip(5), Clip(5), Clip(5), Clip(5), Clip(5) }));
+        sound.SetActive(true);
+        return music;
+    }
+
     /// <summary>The player's collider entering (or leaving, or staying in) a trigger on target.</summary>
     protected static void Touch(GameObject target, GameObject other, string message = "OnTriggerEnter") =>
         target.SendMessage(message, other.GetComponent<Collider>());
