@@ -57,10 +57,11 @@ public abstract class GameTest
 
     protected static AudioClip Clip(float seconds = 1f) => AudioClip.Create("clip", (int)(seconds * 1000), 1, 1000, false);
 
+    /// <summary>Loads the scene and runs the first frame of what the sceneLoaded handlers built.</summary>
     protected static void Load(string scene)
     {
         UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
-        Host.Step();
+        Host.Step(2);
     }
 
     /// <summary>The player as the stages hold it, tagged Player, with its Rigidbody, collider and mover.</summary>
