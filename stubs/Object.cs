@@ -53,7 +53,7 @@ namespace UnityEngine
         {
             GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
             var map = new Dictionary<Object, Object>();
-            GameObject clone = CloneTree(source, map);
+            GameObject clone = CloneTree(source, map, true);
             clone.name = source.name + "(Clone)";
             foreach (var pair in map.Where(p => p.Key is Component))
                 CopyFields(pair.Key, pair.Value, map);
@@ -67,7 +67,7 @@ namespace UnityEngine
             return (T)map[original];
         }
 
-        static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map)
+        static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map, bool root)
         {
             var go = new GameObject(source.name, false) { tag = source.tag };
             map[source] = go;
@@ -79,8 +79,8 @@ namespace UnityEngine
                 map[c] = copy;
             }
             foreach (var child in source.transform.children)
-                CloneTree(child.gameObject, map).transform.SetParent(go.transform, false);
-            go.activeSelf = true;
+                CloneTree(child.gameObject, map, false).transform.SetParent(go.transform, false);
+            go.activeSelf = !root && source.activeSelf;
             return go;
         }
 
