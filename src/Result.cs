@@ -63,5 +63,6 @@ public class Result : MonoBehaviour
             moji = ("G");
         }
         rank.text = "RANK:  " + moji;
+        HighScore.SaveScore(ResultRecorder.clearTime, death, moji);
     }
 }
