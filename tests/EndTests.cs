@@ -36,6 +36,14 @@ public class EndTests : GameTest
         Host.Step(60);
         Assert.Equal(1f, audio.volume, 3);
         Assert.Equal(1, music.playingMusicID);
+        var changer = Make("MusicZone");
+        Add<MusicChanger>(changer, ("musicID", 2), ("beforeTime", 0.2f), ("afterTime", 0.2f), ("isTrigger", true));
+        Activate(changer);
+        Host.Step();
+        Touch(changer, player);
+        Host.Step(30);
+        Assert.Same(tracks[2], audio.clip);
+        Touch(changer, player);
         Host.Step(15);
         Assert.Equal(1f, audio.volume, 3);
 

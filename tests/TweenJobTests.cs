@@ -86,7 +86,23 @@ public class TweenJobTests : GameTest
         Host.Step(40);
         Near(new Vector3(10, 2, 0), floor.transform.position);
 
-        foreach (var trigger in new[] { floorTrigger, shuttleTrigger, ceilingTrigger }) Touch(trigger, player);
+        var music = SoundManager();
+        var needles = new GameObject("WallNeedles");
+        var rock = new GameObject("Rock");
+        rock.SetActive(false);
+        var needleTrigger = Make("NeedleTrigger");
+        Add<Map5Trigger>(needleTrigger, ("rock", rock), ("wallNeedles", needles), ("yNeedles", new GameObject[0]));
+        var kabe = new GameObject("Kabe");
+        var wallTrigger = Make("WallTrigger");
+        wallTrigger.AddComponent<BoxCollider>();
+        var gimmick = Add<Map7gimmic>(wallTrigger, ("kabe", kabe));
+        (gimmick.posZ1, gimmick.posZ2, gimmick.time1, gimmick.time2) = (2, -2, 1, 1);
+        var stage = Make("SceneSetting");
+        Add<SceneSetting>(stage, ("kuma", new GameObject("kuma")));
+        Activate(needleTrigger, wallTrigger, stage);
+        Host.Step();
+        foreach (var trigger in new[] { floorTrigger, shuttleTrigger, ceilingTrigger, needleTrigger, wallTrigger }) Touch(trigger, player);
+        Assert.True(rock.activeSelf && !wallTrigger.GetComponent<BoxCollider>().enabled);
         Host.Step(30);
         Assert.True(floorTrigger == null && shuttleTrigger == null);
         Assert.False(ceilingTrigger.activeSelf);
@@ -102,13 +118,19 @@ public class TweenJobTests : GameTest
         Near(new Vector3(16, 0, 0), floor.transform.position);
         Near(0f, shuttle.transform.position.x);
         Assert.Equal(new Vector3(-4, 9, 0), ceiling.transform.position);
-        // 195 frames have run; at 6.9 s the wall is on its seventh way down, at 7 s back at the start.
-        Host.Step(7 * 60 - 195 - 6);
+        Assert.Equal(new Vector3(3, 0, 0), needles.transform.position);
+        Assert.True(needleTrigger == null && music.playingMusicID == 1);
+        Assert.Equal(2f, kabe.transform.position.z, 3);
+        // 196 frames have run; at 6.9 s the wall is on its seventh way down, at 7 s back at the start.
+        Host.Step(7 * 60 - 196 - 6);
         Assert.InRange(wall.transform.position.y, 0.5f, 1.5f);
         Host.Step(6);
         Near(new Vector3(0, 0, 2), wall.transform.position);
         Host.Step(30);
         Near(new Vector3(0, 3, 2), wall.transform.position);
+        // The second wall move starts 8 s after the entry and takes 1 s.
+        Host.Step(135);
+        Assert.Equal(0f, kabe.transform.position.z, 3);
     }
 
     [Fact]
