@@ -131,19 +131,7 @@ namespace UnityEngine
 
         internal void OnHierarchyActive(bool active)
         {
-            foreach (var mb in components.OfType<MonoBehaviour>().ToList())
-            {
-                if (active)
-                {
-                    mb.AwakeOnce();
-                    if (mb.enabled) mb.Send("OnEnable");
-                }
-                else
-                {
-                    if (mb.enabled) mb.Send("OnDisable");
-                    mb.StopAllCoroutines();
-                }
-            }
+            foreach (var mb in components.OfType<MonoBehaviour>().ToList()) mb.SetLive(active);
         }
 
         public T GetComponent<T>() => components.Where(c => !c.IsDead).OfType<T>().FirstOrDefault();
@@ -153,11 +141,7 @@ namespace UnityEngine
             var c = new T { gameObject = this };
             if (c is RectTransform rect) transform.ReplaceWith(rect);
             else components.Add(c);
-            if (activeInHierarchy && c is MonoBehaviour mb)
-            {
-                mb.AwakeOnce();
-                if (mb.enabled) mb.Send("OnEnable");
-            }
+            if (activeInHierarchy && c is MonoBehaviour mb) mb.SetLive(true);
             return c;
         }
 
@@ -218,11 +202,12 @@ namespace UnityEngine
         [NonSerialized] internal readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
-        internal void AwakeOnce()
+        /// <summary>Coming live in the hierarchy: Awake once, then OnEnable; leaving it: OnDisable, and the coroutines stop.</summary>
+        internal void SetLive(bool live)
         {
-            if (awoken) return;
-            awoken = true;
-            Send("Awake");
+            if (live && !awoken) { awoken = true; Send("Awake"); }
+            if (enabled) Send(live ? "OnEnable" : "OnDisable");
+            if (!live) StopAllCoroutines();
         }
 
         internal void Send(string message)
