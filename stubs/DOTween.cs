@@ -137,6 +137,7 @@ namespace DG.Tweening
         readonly List<(float at, TweenCallback callback)> callbacks = new List<(float, TweenCallback)>();
         readonly HashSet<TweenCallback> fired = new HashSet<TweenCallback>();
         int lastLoop;
+        float lastNow;
 
         internal Sequence() { ease = Ease.Linear; }
 
@@ -156,16 +157,23 @@ namespace DG.Tweening
 
         internal override void Render(float fraction, int loop, bool backwards)
         {
-            float now = fraction * duration;
-            if (loop != lastLoop && loopType != LoopType.Yoyo)
+            float now = fraction * duration, from = lastNow;
+            if (loop != lastLoop)
             {
-                foreach (var (_, t) in Enumerable.Reverse(items).Where(i => i.tween.started)) t.Goto(0);
-                fired.Clear();
+                from = backwards ? duration : 0;
+                if (loopType != LoopType.Yoyo)
+                {
+                    foreach (var (_, t) in Enumerable.Reverse(items).Where(i => i.tween.started)) t.Goto(0);
+                    fired.Clear();
+                }
             }
             lastLoop = loop;
-            var order = backwards ? Enumerable.Reverse(items) : items;
-            foreach (var (at, t) in order)
-                if (now >= at || t.started) t.Goto(Math.Max(now - at, 0));
+            lastNow = now;
+            // Only the tweens whose span overlaps the stretch just played move, in the direction of play.
+            float low = Math.Min(from, now), high = Math.Max(from, now);
+            var playing = items.OrderBy(i => i.at).Where(i => i.at <= high && i.at + i.tween.FullDuration >= low).ToList();
+            if (backwards) playing.Reverse();
+            foreach (var (at, t) in playing) t.Goto(Math.Max(now - at, 0));
             foreach (var (at, cb) in callbacks)
                 if (now >= at && fired.Add(cb)) cb();
         }

@@ -14,7 +14,6 @@ public class StageTests : GameTest
         panels["menuButton"].SetActive(false);
         var secondMenu = TitleTests.Menu().menu;
         var player = Player();
-        player.GetComponent<Rigidbody>().isKinematic = true;
         player.transform.position = new Vector3(2, 3, 0);
         var stage = Make("SceneSetting");
         Add<SceneSetting>(stage, ("kuma", new GameObject("kuma")));

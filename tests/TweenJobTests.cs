@@ -214,10 +214,12 @@ public class TweenJobTests : GameTest
         Assert.InRange(mark.localScale.x, 2.9f, 3f);
         Host.Step(30);
         Near(80f, mark.localPosition.x);
-        Host.Step(60);
-        Near(10f, mark.localPosition.x);
-        Host.Step(60);
-        Near(80f, mark.localPosition.x);
+        Host.Step(84);
+        Near(21.2f, mark.localPosition.x);
+        Near(2.28f, mark.localScale.x);
+        Host.Step(132);
+        Near(68.8f, mark.localPosition.x);
+        Near(2.28f, mark.localScale.x);
         moving.DoMarking(false);
         Host.Step(10);
         Near(new Vector3(10, 5, 0), mark.localPosition);
