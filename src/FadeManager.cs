@@ -39,19 +39,18 @@ public class FadeManager : MonoBehaviour
 
     IEnumerator TransScene(string scene, float interval)
     {
+        yield return Fading(0f, 1f, interval);
+        SceneManager.LoadScene(scene);
+        yield return Fading(1f, 0f, interval);
+    }
+
+    IEnumerator Fading(float from, float to, float interval)
+    {
         float time = 0;
         while (time < interval)
         {
             time += Time.deltaTime;
-            SetAlpha(time / interval);
-            yield return null;
-        }
-        SceneManager.LoadScene(scene);
-        time = 0;
-        while (time < interval)
-        {
-            time += Time.deltaTime;
-            SetAlpha(1 - time / interval);
+            SetAlpha(Mathf.Lerp(from, to, time / interval));
             yield return null;
         }
     }
