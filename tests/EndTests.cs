@@ -7,8 +7,6 @@ using Xunit;
 
 public class EndTests : GameTest
 {
-    static TextMeshProUGUI Text() => new GameObject("Text").AddComponent<TextMeshProUGUI>();
-
     [Fact]
     public void MusicFadesBetweenTracksOnceReturnsToTheDefaultAndStaysSingle()
     {

@@ -55,6 +55,8 @@ public abstract class GameTest
         foreach (var go in objects) go.SetActive(true);
     }
 
+    protected static TMPro.TextMeshProUGUI Text() => new GameObject("Text").AddComponent<TMPro.TextMeshProUGUI>();
+
     protected static AudioClip Clip(float seconds = 1f) => AudioClip.Create("clip", (int)(seconds * 1000), 1, 1000, false);
 
     /// <summary>Loads the scene and runs the first frame of what the sceneLoaded handlers built.</summary>

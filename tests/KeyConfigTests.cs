@@ -6,8 +6,6 @@ using Xunit;
 
 public class KeyConfigTests : GameTest
 {
-    static TextMeshProUGUI Text(string name) => new GameObject(name).AddComponent<TextMeshProUGUI>();
-
     [Fact]
     public void KeysAreTakenAppliedOnlyWithoutClashesAndReverted()
     {
@@ -24,16 +22,16 @@ public class KeyConfigTests : GameTest
             setter.command = command;
             return setter;
         }
-        var leftLabel = Text("label");
+        var leftLabel = Text();
         var left = Setter(Command.Left, leftLabel);
-        var right = Setter(Command.Right, Text("label"));
+        var right = Setter(Command.Right, Text());
         var down = Make("KeyDown");
-        var downLabel = Text("label");
+        var downLabel = Text();
         Add<ChangeKeyButton>(down, ("textMesh", downLabel)).command = Command.Down;
         var panel = Make("KeyConfig");
         var messages = new GameObject("Messages");
-        Add<ShowingText>(panel, ("parent", messages.transform), ("textMeshPro", Text("message")));
-        var labels = Enumerable.Range(0, 5).Select(i => Text("text" + i)).ToArray();
+        Add<ShowingText>(panel, ("parent", messages.transform), ("textMeshPro", Text()));
+        var labels = Enumerable.Range(0, 5).Select(i => Text()).ToArray();
         var register = Add<RegisterKeyDict>(panel, ("texts", labels), ("menuSeMane", se));
         var logs = new List<string>();
         Application.logMessageReceived += (text, stack, type) => logs.Add(text);
