@@ -29,10 +29,13 @@ public class Blur : MonoBehaviour
           
         // The camera is looked up on each call because it changes with each scene.
         blur = SceneSetting.mainCamera.GetComponent<SuperBlur.SuperBlur>();
+        // The other direction is stopped first, so the two loops never undo each other's steps.
+        StopCoroutine("UnBlurCoroutine");
         StartCoroutine("BlurCoroutine");
     }
     public void UnBlurCamera()
     {
+        StopCoroutine("BlurCoroutine");
         StartCoroutine("UnBlurCoroutine");
     }
         /// <summary>

@@ -230,7 +230,15 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName)
         {
             var m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-            return StartCoroutine((IEnumerator)m.Invoke(this, null));
+            var c = StartCoroutine((IEnumerator)m.Invoke(this, null));
+            c.methodName = methodName;
+            return c;
+        }
+
+        /// <summary>Stops the coroutines started under this method name, as Unity's string form does.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            foreach (var c in coroutines) if (c.methodName == methodName) c.done = true;
         }
 
         public void StopAllCoroutines()

@@ -66,6 +66,12 @@ public class MenuTests : GameTest
         Assert.True(blur.interpolation <= 0);
         config.AppearMenuButton();
         Assert.True(menuButton.activeSelf);
+
+        PressFrame(KeyCode.Escape);
+        Host.Step(2);
+        config.CloseMenu();
+        Host.Step(12);
+        Assert.False(blur.enabled, "a close while the blur still rises unblurs too");
     }
 
     [Fact]
