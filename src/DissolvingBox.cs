@@ -11,7 +11,7 @@ public class DissolvingBox : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // This stops particle, but dissolving stops particleNow and never plays particle.
+        // The dissolve particles are stopped at the start so they play only when dissolving.
         particle.Stop();
     }
 
@@ -26,5 +26,6 @@ public class DissolvingBox : MonoBehaviour
         gameObject.GetComponent<MeshRenderer>().enabled = false;
         box.enabled = false;
         particleNow.Stop();
+        particle.Play();
     }
 }

@@ -115,12 +115,14 @@ public class SwitchTests : GameTest
         var lever = new GameObject("Handle");
         var lamps = Lamps();
         var fire1 = new GameObject("Fire1");
+        var dissolves = new System.Collections.Generic.List<ParticleSystem>();
         var boxes = Enumerable.Range(0, 2).Select(i =>
         {
             var box = new GameObject("Fire") { };
             box.transform.SetParent(fire1.transform, false);
             box.AddComponent<MeshRenderer>();
-            return Add<DissolvingBox>(box, ("particleNow", box.AddComponent<ParticleSystem>()), ("particle", new GameObject("P").AddComponent<ParticleSystem>()), ("box", box.AddComponent<BoxCollider>()));
+            dissolves.Add(new GameObject("P").AddComponent<ParticleSystem>());
+            return Add<DissolvingBox>(box, ("particleNow", box.AddComponent<ParticleSystem>()), ("particle", dissolves[i]), ("box", box.AddComponent<BoxCollider>()));
         }).ToList();
         var fire2 = new GameObject("Fire2");
         fire2.SetActive(false);
@@ -135,6 +137,7 @@ public class SwitchTests : GameTest
         Host.Step(20);
         Assert.True(SwitchRecorder.switchDictNow[SwitchEnum.LadderChange] && fire2.activeSelf);
         Assert.All(boxes, b => Assert.False(b.GetComponent<MeshRenderer>().enabled || b.GetComponent<BoxCollider>().enabled || b.GetComponent<ParticleSystem>().isPlaying));
+        Assert.All(dissolves, p => Assert.True(p.isPlaying, "each box plays its dissolve particles"));
         Assert.Equal(45f, lever.transform.eulerAngles.z, 2);
         Assert.Equal(green.color, Lit(lamps, "greenLamp"));
         PressFrame(KeyCode.Space);
