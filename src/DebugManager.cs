@@ -28,9 +28,10 @@ public class DebugManager : MonoBehaviour
     {
 
 
-  // All three GetKeyDown calls must be true in one frame, so the three keys have to go down on the
-  // same frame.
-  if (Input.GetKeyDown(KeyCode.P) && Input.GetKeyDown(KeyCode.L) && Input.GetKeyDown(KeyCode.M))
+  // All three keys held, and one of them going down this frame, so the switch fires once when the
+  // last of the three is pressed.
+  if (Input.GetKey(KeyCode.P) && Input.GetKey(KeyCode.L) && Input.GetKey(KeyCode.M)
+      && (Input.GetKeyDown(KeyCode.P) || Input.GetKeyDown(KeyCode.L) || Input.GetKeyDown(KeyCode.M)))
         {
              isDebug = !isDebug;
             //　　プレイヤー操作のON/OFf

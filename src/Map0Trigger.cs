@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// One-time hint trigger; it destroys itself on any first contact.
+/// One-time hint trigger; it destroys itself on the player's first contact.
 /// </summary>
 public class Map0Trigger : MonoBehaviour
 {
@@ -30,8 +30,11 @@ public class Map0Trigger : MonoBehaviour
             showingMassage.ShowText( KeyManager.keyDict[Command.Action] + "で調べる");
             
         }
-        // Runs for any collider, so a non-player touch also removes the hint.
-        Destroy(gameObject);
+        // Only the player's touch removes the hint, so another collider cannot take it first.
+        if(other.tag=="Player")
+        {
+            Destroy(gameObject);
+        }
        
     }
 }

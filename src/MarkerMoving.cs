@@ -51,9 +51,8 @@ public class MarkerMoving : MonoBehaviour
         }
         else//タグがfalseならマーカーはマーキングをしない＝初期化
         {
-            // Pausing and then resetting the transform leaves the paused sequence behind; a new
-            // sequence is built on the next hover.
-            markingSeq.Pause();
+            // The sequence is killed, not paused, since a new one is built on the next hover.
+            markingSeq.Kill();
             MarkerInit(markObjTrans);
         }
 

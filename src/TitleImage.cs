@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Fades the image in and out forever; the two coroutines start each other in turn.
+/// Fades the image in and out forever; each coroutine starts the other in turn and ends.
 /// </summary>
 public class TitleImage : MonoBehaviour
 {
@@ -40,7 +40,7 @@ public class TitleImage : MonoBehaviour
             a += Time.deltaTime / fadeTime;
             yield return null;
         }
-        yield return StartCoroutine(FadeInCoroutine());
+        StartCoroutine(FadeInCoroutine());
     }
     public IEnumerator FadeInCoroutine()
     {
@@ -51,7 +51,7 @@ public class TitleImage : MonoBehaviour
             a -= Time.deltaTime / fadeTime;
             yield return null;
         }
-        yield return StartCoroutine(FadeOutCoroutine());
+        StartCoroutine(FadeOutCoroutine());
            
     }
 }
