@@ -1,4 +1,7 @@
-using UnityEngine; using System.Collections; public class TestFAde : MonoBehaviour
+using UnityEngine;
+using System.Collections;
+
+public class TestFade : MonoBehaviour
 {
     [SerializeField] private Fade fade;
 

@@ -167,9 +167,9 @@ public class LifeTests : GameTest
         var image = new GameObject("Image").AddComponent<Image>();
         var fader = Make("Fade");
         var fade = Add<Fade>(fader, ("image", image));
-        Add<TestFAde>(fader, ("fade", fade));
+        Add<TestFade>(fader, ("fade", fade));
         Activate(fader);
-        fader.GetComponent<TestFAde>().OnClick();
+        fader.GetComponent<TestFade>().OnClick();
         Assert.Equal(1f, image.color.a);
         Host.Step(30);
         Assert.InRange(image.color.a, 0.45f, 0.55f);
