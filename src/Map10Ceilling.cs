@@ -21,7 +21,6 @@ public class Map10Ceilling : MonoBehaviour
         if (triggerScript.isEntered == true && hasMoved == false)
         {
             hasMoved = true;
-            var transform = gameObject.transform;
             // Absolute world X target, not relative.
             transform.DOMoveX(moveXpos, moveTime);
         }

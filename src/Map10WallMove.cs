@@ -21,7 +21,6 @@ public class Map10WallMove : MonoBehaviour
         if (triggerScript.isEntered == true && hasMoved == false)
         {
             hasMoved = true;
-            var transform = gameObject.transform;
             // Absolute world Z target.
             transform.DOMoveZ(moveZpos, moveTime);
         }

@@ -26,12 +26,10 @@ public class Map1Dissolving : MonoBehaviour
 
     public void PlayDissolveParticle()
     {
-        var meshRenderer = rock.GetComponent<MeshRenderer>();
         // Renderer and collider are disabled rather than destroying the rock, so it stays in the
         // scene but cannot be seen or hit.
-        meshRenderer.enabled = false;
-        var sphereCollider = rock.GetComponent<SphereCollider>();
-        sphereCollider.enabled = false;
+        rock.GetComponent<MeshRenderer>().enabled = false;
+        rock.GetComponent<SphereCollider>().enabled = false;
 
         foreach (GameObject g in gameObjects)
         {
