@@ -67,7 +67,7 @@ public class RegisterKeyDict : MonoBehaviour
         // more of them than commands.
         for (int i = 0; i < texts.Length; i++)
         {
-            Command cod = (Command)System.Enum.ToObject(typeof(Command), i);
+            Command cod = (Command)i;
             texts[i].text = KeyManager.keyDict[cod].ToString(); //表示をリセットする
         }
         menuSeMane.PlayMenuSound(MenuSE.click2);

@@ -28,39 +28,39 @@ public class Result : MonoBehaviour
         }
         else if (rate < 400)
         {
-            moji = ("SS");
+            moji = "SS";
         }
         else if (rate < 500)
         {
-            moji = ("S");
+            moji = "S";
         }
         else if (rate < 600)
         {
-            moji = ("A");
+            moji = "A";
         }
         else if (rate < 750)
         {
-            moji = ("B");
+            moji = "B";
         }
         else if (rate < 900)
         {
-            moji = ("C");
+            moji = "C";
         }
         else if (rate < 1200)
         {
-            moji = ("D");
+            moji = "D";
         }
         else if (rate < 2000)
         {
-            moji = ("E");
+            moji = "E";
         }
         else if (rate < 3600)
         {
-            moji = ("F");
+            moji = "F";
         }
         else
         {
-            moji = ("G");
+            moji = "G";
         }
         rank.text = "RANK:  " + moji;
         HighScore.SaveScore(ResultRecorder.clearTime, death, moji);
