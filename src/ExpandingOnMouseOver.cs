@@ -8,11 +8,11 @@ public class ExpandingOnMouseOver : MonoBehaviour
     //ボタンが拡大されるときの時間
     public float expandingTime = 0.3f;
     //大きさの初期値を格納しておく変数
-    Vector3 normalButtonScale;
     /// <summary>
     /// Stores the scale captured at Start, so both tweens target absolute sizes and repeated hovers
     /// never compound the enlargement.
     /// </summary>
+    Vector3 normalButtonScale;
     RectTransform buttonTrans;
     void Start()
     {

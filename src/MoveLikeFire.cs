@@ -2,12 +2,10 @@ using UnityEngine;
 using DG.Tweening;
 /// <summary>
 /// 炎が動く挙動
+/// Flame that bobs up and down with a per-instance delay; it is removed once Fire is set.
 /// </summary>
 public class MoveLikeFire : MonoBehaviour
 {
-    /// <summary>
-    /// Flame that bobs up and down with a per-instance delay; it is removed once Fire is set.
-    /// </summary>
     Tween tween;
     public float delayRate = 0.3f;
     public float delayNum;

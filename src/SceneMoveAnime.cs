@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// The methods here take no arguments and are not called in the shown code, which fits animation
-/// events.
+/// The methods here take no arguments, as the animation events that call them need.
 /// </summary>
 public class SceneMoveAnime : MonoBehaviour
 {
