@@ -1,5 +1,5 @@
 // Stand-in for Unity's devices and assets: audio sources and clips, the animator, particles,
-// materials and renderers. Nothing is shown or heard; what a job did is read back from them.
+// materials and renderers. Nothing is shown or heard; what the scripts did is read back from them.
 namespace UnityEngine
 {
     public class AudioClip : Object

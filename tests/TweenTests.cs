@@ -3,7 +3,7 @@ using TMPro;
 using UnityEngine;
 using Xunit;
 
-public class TweenJobTests : GameTest
+public class TweenTests : GameTest
 {
     static void Near(float expected, float actual) => Assert.Equal(expected, actual, 2);
     static void Near(Vector3 expected, Vector3 actual) => Assert.True((expected - actual).magnitude < 0.01f, $"expected {expected}, was {actual}");
